@@ -1,0 +1,37 @@
+[System.Serializable]
+public class BGSound : UnityEngine.MonoBehaviour
+{
+    [System.NonSerialized()]
+    public static object music;
+    public static object GetInstance()
+    {
+        return instance;
+    }
+    public virtual void Awake()
+    {
+        // All saved preferences are wiped on every Awake, so the music setting read next never
+        // survives a restart.
+        UnityEngine.PlayerPrefs.DeleteAll();
+        music = UnityEngine.PlayerPrefs.GetString(((string)Boo.Lang.Runtime.RuntimeServices.Coerce(isMusic, typeof(string))));
+        if ((Boo.Lang.Runtime.RuntimeServices.EqualityOperator(music, null) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(music, string.Empty)))
+        {
+            UnityEngine.PlayerPrefs.SetString("isMusic", "True");
+        }
+        // A second copy arriving with a new scene destroys its own object, leaving the first one
+        // playing.
+        if ((!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(instance, null) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(instance, this)))
+        {
+            UnityEngine.Object.Destroy(((UnityEngine.Component)(this)).gameObject);
+        }
+        else
+        {
+            instance = ((UnityEngine.Component)(this)).gameObject;
+            UnityEngine.Object.DontDestroyOnLoad(((UnityEngine.Component)(this)).gameObject);
+            // -1 keeps the screen from dimming while the game runs.
+            UnityEngine.Screen.sleepTimeout = -1;
+        }
+    }
+    [System.NonSerialized()]
+    private static object instance;
+    private object isMusic;
+}

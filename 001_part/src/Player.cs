@@ -1,0 +1,5 @@
+[System.Serializable]
+[UnityEngine.RequireComponent(typeof(UnityEngine.CharacterController))]
+public class Player : UnityEngine.MonoBehaviour
+{
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class Score1 : MonoBehaviour {
+
+    [NonSerialized]
+    public static int counter;
+    public int test;
+    [NonSerialized]
+    public static bool isScored;
+
+    public void Start() {
+	
+		counter = 0;
+		test = 0;
+	}
+	
+	public void Update () {
+        bool isScore = true;
+        if(isScored == isScore)
+		StartCoroutine("rollScore");
+	}
+	
+	public IEnumerator rollScore()
+	{
+ 
+        // Counts test up to counter, one step every 10 seconds, shown as four digits (7 as 0007),
+        // then clears isScored.
+        while (test <= counter)
+        {
+            print("Scored");
+            guiText.text = test.ToString("0000");
+			test++;
+			yield return new WaitForSeconds(10);
+
+           
+        }
+            isScored = false;
+	}
+
+    public void Main()
+    {
+    }
+    }

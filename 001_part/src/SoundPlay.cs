@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SoundPlay : MonoBehaviour {
+    
+    /// <summary>
+    /// An unset BGMusic defaults to "True", then BGSound is started or stopped and MenuPage loads.
+    /// BGSound must exist.
+    /// </summary>
+    public void Start() {
+
+        GameObject soundPlay = GameObject.Find("BGSound");
+        string musicIn = PlayerPrefs.GetString("BGMusic");
+        if (musicIn == string.Empty)
+        {
+            PlayerPrefs.SetString("BGMusic", "True");
+            musicIn = "True";
+        }
+        if (musicIn == "True")
+            soundPlay.audio.Play();
+        else
+            soundPlay.audio.Stop();
+
+        Application.LoadLevel("MenuPage");
+	}
+
+    public void Main()
+    {
+    }
+    }

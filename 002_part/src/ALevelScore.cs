@@ -1,0 +1,58 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Shows the score in a TextMesh and counts it up one point per half second after isScored is set,
+/// storing it in PlayerPrefs "CurrentScore".
+/// </summary>
+public class ALevelScore : MonoBehaviour
+{
+	public int counter = 0;
+	private int test = 0;
+	
+	public static bool isScored = false;
+	
+	private TextMesh t;
+	public int Score;
+	private int temp = 0;
+	private int nCurrent = 0;
+
+	void Start () {
+		t = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+		t.text = "0";
+		Score = int.Parse(t.text);
+		t.text = Mathf.Round(test).ToString();
+		t.renderer.material.color = Color.black;
+		PlayerPrefs.SetInt("CurrentScore", 0);
+	}
+	
+	/// <summary>
+	/// StartCoroutine runs every physics step while isScored stays true, so several rollScore
+	/// copies can overlap.
+	/// </summary>
+	void FixedUpdate () {
+		if(isScored){
+			StartCoroutine("rollScore");
+		}
+		else{
+			StopCoroutine("rollScore");
+		}
+	}
+
+	IEnumerator rollScore () {
+		test = 1;
+		nCurrent += counter;
+		PlayerPrefs.SetInt("CurrentScore", nCurrent);
+		// test starts at 1, so a counter of N adds N-1 points; zero or one adds none.
+		while (test < counter) {
+			print ("Scored");
+			Score = Score + 1;
+			PlayerPrefs.SetInt("CurrentScore", Score);
+			t.text = Score.ToString ();
+			test++;
+			yield return new WaitForSeconds (0.5f);
+		}
+		test = 1;
+		isScored = false;
+	}
+}
