@@ -20,10 +20,10 @@ public class AccelSensor : MonoBehaviour
 
     public virtual void  Update()
     {
-        // Update returns without turning while inputX is zero.
+        inputX = Input.acceleration.normalized.x;
+        // Update returns without turning while there is no tilt.
         if (inputX == 0)
             return;
-        inputX = Input.acceleration.normalized.x;
 
         float accelerationX = Mathf.Clamp(Input.acceleration.x, -maxTiltDeviceAngle, maxTiltDeviceAngle);
         // Tilt beyond the deadzone, rescaled to 0..1, raised to falloffAngle and scaled back. With

@@ -446,8 +446,6 @@ public class ExamplePrevNext : MonoBehaviour {
             }
         }
         PlayerPrefs.SetString("Player1", "False");
-        PlayerPrefs.SetString("Player2", "False");
-        PlayerPrefs.SetString("Player3", "False");
     }
 
 }

@@ -5,16 +5,16 @@ using UnityEngine;
 public class SoundPlay : MonoBehaviour {
     
     /// <summary>
-    /// An unset BGMusic defaults to "True", then BGSound is started or stopped and MenuPage loads.
+    /// An unset isMusic defaults to "True", then BGSound is started or stopped and MenuPage loads.
     /// BGSound must exist.
     /// </summary>
     public void Start() {
 
         GameObject soundPlay = GameObject.Find("BGSound");
-        string musicIn = PlayerPrefs.GetString("BGMusic");
+        string musicIn = PlayerPrefs.GetString("isMusic");
         if (musicIn == string.Empty)
         {
-            PlayerPrefs.SetString("BGMusic", "True");
+            PlayerPrefs.SetString("isMusic", "True");
             musicIn = "True";
         }
         if (musicIn == "True")

@@ -450,9 +450,9 @@ public AudioClip m_explodeAudio;
         int level;
         int type;
 
-		string PlayerLevel = PlayerPrefs.GetString("Level");
-		// A missing or non-numeric level parses to 0, which gives the three-type range.
-		int.TryParse(PlayerLevel, out level);
+		// The level screens store the level with SetInt; a missing one reads 0, which gives the
+		// three-type range.
+		level = PlayerPrefs.GetInt("Level");
 		
         
 
