@@ -46,6 +46,7 @@ namespace UnityEngine
             Time.elapsed = 0;
             Time.timeScale = 1;
             Input.ResetInputAxes();
+            Input.mousePosition = Vector3.zero;
             Input.acceleration = new Vector3(0, 0, -1);
             PlayerPrefs.DeleteAll();
             GUILayout.pendingClick = null;
@@ -58,7 +59,7 @@ namespace UnityEngine
         public static void LoadScene(string name)
         {
             foreach (GameObject go in objects.ToList())
-                if (!go.destroyed && !go.transform.root.gameObject.keptOnLoad)
+                if (!go.transform.root.gameObject.keptOnLoad)
                     DestroyNow(go);
             Application.loadedLevelName = name;
             Console.WriteLine("scene: " + name);
@@ -250,8 +251,10 @@ namespace UnityEngine
 
         internal static void DestroyNow(Object obj)
         {
+            if (obj.destroyed)
+                return;
             var go = obj as GameObject;
-            if (go == null)
+            if ((object)go == null)
             {
                 var component = (Component)obj;
                 component.destroyed = true;
