@@ -173,8 +173,12 @@ public static class Scenes
             Box("Block", new Vector3(0, TrackTop + 0.1f, 0), new Vector3(10, 0.2f, 1), easy).tag = "Obstacle";
             return easy;
         });
-        path.obstaclesObject = Prefabs(2, i => Box("HardObstacle" + i, new Vector3(0, TrackTop + 1.3f, 0), new Vector3(10, 2, 1)));
-        path.obstaclesObject.ToList().ForEach(hard => hard.tag = "Obstacle");
+        path.obstaclesObject = Prefabs(2, i =>
+        {
+            GameObject hard = Box("HardObstacle" + i, new Vector3(0, TrackTop + 1.3f, 0), new Vector3(10, 2, 1));
+            hard.tag = "Obstacle";
+            return hard;
+        });
         GameObject effect = Prefab(Shape("CoinEffect"));
         effect.AddComponent<CoinMove>();
         path.collectObject = Prefabs(6, i =>

@@ -143,10 +143,12 @@ public class MenuTests : GameTest
         Assert.Equal("False", PlayerPrefs.GetString("isMusic"));
         Assert.False(Get<Renderer>("musicOn").enabled);
         Assert.True(Printed("pause: BGSound"));
+        Assert.False(Get<AudioSource>("BGSound").isPlaying);
         game.Tap("musicOn");
         Assert.Equal("True", PlayerPrefs.GetString("isMusic"));
         Assert.True(Get<Renderer>("musicOn").enabled);
         Assert.True(Printed("play: BGSound music"));
+        Assert.True(Get<AudioSource>("BGSound").isPlaying);
         game.Tap("soundOK");
         Assert.Equal("MainMenu", Application.loadedLevelName);
     }

@@ -28,6 +28,7 @@ public class RunTests : GameTest
         game.Swipe("up");
         game.Wait(0.1f);
         Assert.True(player.position.y > Standing + 0.2f);
+        Assert.True(Get<Animation>("Player").IsPlaying("jump"));
         game.Wait(1);
         Assert.Equal(Standing, player.position.y, 3);
     }
