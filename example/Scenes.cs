@@ -196,7 +196,8 @@ public static class Scenes
         Text("Score", "0", 10, 9, camera, 1).AddComponent<ALevelScore>().counter = 5;
         Obj("ScoreTarget", 10, -4, 1, camera, "LevelScore");
         Text("Countdown", "", 0, 3, camera, 1).AddComponent<OneTwoThree>();
-        Shape("GameOver", camera).tag = "GameOver";
+        GameObject gameOver = Shape("GameOver", camera);
+        gameOver.tag = "GameOver";
         Shape("AdMob", camera);
 
         Obj("RayCastButton", 0, 0).AddComponent<RayCastButton>().btnTapSound = Clip("tap");
@@ -207,9 +208,10 @@ public static class Scenes
         Button("Sound_On", -4, 6, parent: pause);
         Button("Sound_Off", 4, 6, parent: pause);
         Shape("tick", pause).transform.localPosition = new Vector3(-6, 6, 0);
-        string[] tagged = { "Reset", "BackToMainMenu", "MainMenu", "Settings", "Credits", "Store", "PlayGame", "facebook", "twitter" };
-        for (int i = 0; i < tagged.Length; i++)
-            Button(tagged[i], 4 * (i % 3) - 4, 3 - 3 * (i / 3), parent: pause, tag: tagged[i]);
+        Button("BackToMainMenu", 0, 3, parent: pause, tag: "BackToMainMenu");
+        string[] crashButtons = { "Reset", "MainMenu", "Settings", "Credits", "Store", "PlayGame", "facebook", "twitter" };
+        for (int i = 0; i < crashButtons.Length; i++)
+            Button(crashButtons[i], 4 * (i % 4) - 12, -3 - 3 * (i / 4), 1, gameOver, crashButtons[i]);
     }
 
     static GameObject Obj(string name, float x, float y, float z = 0, GameObject parent = null, string tag = null)

@@ -48,10 +48,10 @@ public class MenuTests : GameTest
     [Fact]
     public void MenuStopsTheMusicWhenItIsSwitchedOff()
     {
-        game.Start("Menu");
-        PlayerPrefs.SetString("isMusic", "False");
+        Load("Menu", () => PlayerPrefs.SetString("isMusic", "False"));
         game.Wait(0.1f);
         Assert.True(Printed("stop: BGSound"));
+        Assert.DoesNotContain("play: BGSound", Output);
         Assert.Equal("MenuPage", Application.loadedLevelName);
     }
 
@@ -114,6 +114,19 @@ public class MenuTests : GameTest
         Assert.Equal(-10, Find("Ch1").transform.position.x, 3);
         game.Tap("Play");
         Assert.Equal("Level3", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void ABoughtCharacterStaysBoughtAfterMenu()
+    {
+        game.Start("MainMenu");
+        PlayerPrefs.SetInt("PlayerScore", 1000);
+        game.Tap("Buy2");
+        Host.LoadScene("Menu");
+        game.Wait(0.1f);
+        Host.LoadScene("MainMenu");
+        game.Wait(0.02f);
+        Assert.False(Find("Lock2").activeSelf);
     }
 
     [Fact]

@@ -182,7 +182,7 @@ public class RunTests : GameTest
     }
 
     [Fact]
-    public void PauseContinueTickAndLinks()
+    public void PauseContinueAndTick()
     {
         game.Start("Level1");
         game.Tilt(1);
@@ -198,10 +198,6 @@ public class RunTests : GameTest
         game.Tap("Sound_On");
         Assert.Equal(18.5f, Find("tick").transform.position.y, 3);
         Assert.True(Printed("sound: tap"));
-        game.Tap("facebook");
-        game.Tap("twitter");
-        Assert.True(Printed("url: https://www.facebook.com/almeVel?ref=hl"));
-        Assert.True(Printed("url: https://twitter.com/almeVel"));
     }
 
     [Fact]
@@ -220,15 +216,36 @@ public class RunTests : GameTest
     }
 
     [Fact]
-    public void PauseScreenButtonsLoadTheirScenes()
+    public void ThePauseScreenHoldsBackToMainMenuAlone()
     {
-        foreach (var (button, scene) in new[] { ("Reset", "Level1"), ("BackToMainMenu", "Menu"), ("MainMenu", "MainMenu"), ("Settings", "Settings"), ("Credits", "Credits"), ("Store", "menupage"), ("PlayGame", "Level1") })
+        game.Start("Level1");
+        game.Tap("PauseButton");
+        game.Tap("Reset");
+        Assert.False(Printed("Reset"));
+        game.Tap("BackToMainMenu");
+        Assert.Equal("MenuPage", Application.loadedLevelName);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
+    public void GameOverButtonsLoadTheirScenesAndLinks()
+    {
+        game.Start("Level1");
+        game.Wait(3);
+        game.Tap("facebook");
+        game.Tap("twitter");
+        Assert.True(Printed("url: https://www.facebook.com/almeVel?ref=hl"));
+        Assert.True(Printed("url: https://twitter.com/almeVel"));
+        foreach (var (button, scene) in new[] { ("Reset", "Level1"), ("MainMenu", "MainMenu"), ("Settings", "Settings"), ("Credits", "Credits"), ("Store", "menupage"), ("PlayGame", "Level1") })
         {
             game.Start("Level1");
+            game.Wait(3);
             string before = Output;
             game.Tap(button);
             Assert.Contains("scene: " + scene + "\n", Output.Substring(before.Length).Replace("\r", ""));
         }
+        game.Wait(0.5f);
+        Assert.True(Player.position.z > 0);
     }
 
     [Fact]

@@ -9,10 +9,8 @@ public class BGSound : UnityEngine.MonoBehaviour
     }
     public virtual void Awake()
     {
-        // All saved preferences are wiped on every Awake, so the music setting read next never
-        // survives a restart.
-        UnityEngine.PlayerPrefs.DeleteAll();
-        music = UnityEngine.PlayerPrefs.GetString(((string)Boo.Lang.Runtime.RuntimeServices.Coerce(isMusic, typeof(string))));
+        // The saved music setting is kept; an unset one defaults to "True".
+        music = UnityEngine.PlayerPrefs.GetString("isMusic");
         if ((Boo.Lang.Runtime.RuntimeServices.EqualityOperator(music, null) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(music, string.Empty)))
         {
             UnityEngine.PlayerPrefs.SetString("isMusic", "True");
