@@ -236,7 +236,7 @@ public class RunTests : GameTest
         game.Tap("twitter");
         Assert.True(Printed("url: https://www.facebook.com/almeVel?ref=hl"));
         Assert.True(Printed("url: https://twitter.com/almeVel"));
-        foreach (var (button, scene) in new[] { ("Reset", "Level1"), ("MainMenu", "MainMenu"), ("Settings", "Settings"), ("Credits", "Credits"), ("Store", "menupage"), ("PlayGame", "Level1") })
+        foreach (var (button, scene) in new[] { ("MainMenu", "MainMenu"), ("Settings", "Settings"), ("Credits", "Credits"), ("Store", "menupage"), ("PlayGame", "Level1"), ("Reset", "Level1") })
         {
             game.Start("Level1");
             game.Wait(3);
