@@ -194,7 +194,7 @@ public static class Scenes
 
         Text("DistanceText", "0", -10, 9, camera, 1).AddComponent<Distance>();
         Text("Score", "0", 10, 9, camera, 1).AddComponent<ALevelScore>().counter = 5;
-        Obj("ScoreTarget", 10, -4, 1, camera, "LevelScore");
+        Obj("ScoreTarget", 10, 9, 1, camera, "LevelScore");
         Text("Countdown", "", 0, 3, camera, 1).AddComponent<OneTwoThree>();
         GameObject gameOver = Shape("GameOver", camera);
         gameOver.tag = "GameOver";

@@ -35,11 +35,14 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void MenuStartsTheMusicThenPointingAtPlayStartsLevel1()
+    public void MenuStartsTheMusicThenTappingPlayStartsLevel1()
     {
         game.Start("Menu");
         game.Wait(0.1f);
         Assert.True(Printed("play: BGSound music"));
+        Assert.Equal("MenuPage", Application.loadedLevelName);
+        Host.Release(Camera.main.WorldToScreenPoint(Find("Play").transform.position));
+        game.Wait(0.1f);
         Assert.Equal("MenuPage", Application.loadedLevelName);
         game.Tap("Play");
         Assert.Equal("Level1", Application.loadedLevelName);

@@ -105,9 +105,14 @@ public class RunTests : GameTest
     public void TheTrackIsLaidAheadAsThePlayerPasses()
     {
         game.Start("Level1");
+        var path = Get<ObjectPathCS>("PathWay");
+        game.Wait(0.02f);
+        float[] slots = Enumerable.Range(0, 8).Select(i => i * 60f).ToArray();
+        Assert.Equal(slots, path.activated_holder.Select(p => p.transform.position.z).OrderBy(z => z));
+        Assert.Equal(slots, path.leftPath_activated_holder.Select(p => p.transform.position.z).OrderBy(z => z));
+        Assert.Equal(new[] { 30f, 90, 150 }, path.obstaclesObject_activated_holder.Where(o => o.activeSelf).Select(o => o.transform.position.z).OrderBy(z => z));
         game.Tilt(1);
         game.Wait(3);
-        var path = Get<ObjectPathCS>("PathWay");
         float z = Player.position.z;
         Assert.True(z > 250);
         Assert.Equal(Standing, Player.position.y, 3);
@@ -144,21 +149,21 @@ public class RunTests : GameTest
     }
 
     [Fact]
-    public void ACoinNearThePlayerIsCollectedAndScored()
+    public void ACoinNearThePlayerIsCollectedOnceAndScoredOnce()
     {
         game.Start("Level1");
         game.Tilt(1);
         game.Wait(0.3f);
         var coin = (GameObject)Object.Instantiate(Get<ObjectPathCS>("PathWay").collectObject[0], Player.position + new Vector3(0, -1, 5), Quaternion.identity);
         game.Wait(0.04f);
-        Assert.Contains("sound: coin", Output);
+        Assert.False(coin);
         GameObject effect = Find("CoinEffect(Clone)");
         game.Wait(0.1f);
-        Assert.InRange(effect.transform.position.y, 4, Standing - 0.1f);
-        game.Wait(1.5f);
-        Assert.NotEqual("0", Get<TextMesh>("Score").text);
-        Assert.Equal(int.Parse(Get<TextMesh>("Score").text), PlayerPrefs.GetInt("CurrentScore"));
-        Assert.False(coin);
+        Assert.True(effect && effect.transform.position.y > Standing);
+        game.Wait(2);
+        Assert.Single(Output.Split('\n'), line => line.Trim() == "sound: coin");
+        Assert.Equal("4", Get<TextMesh>("Score").text);
+        Assert.Equal(4, PlayerPrefs.GetInt("CurrentScore"));
     }
 
     [Fact]
@@ -240,9 +245,11 @@ public class RunTests : GameTest
         {
             game.Start("Level1");
             game.Wait(3);
+            game.Tap("PauseButton");
             string before = Output;
             game.Tap(button);
             Assert.Contains("scene: " + scene + "\n", Output.Substring(before.Length).Replace("\r", ""));
+            Assert.Equal(1, Time.timeScale);
         }
         game.Wait(0.5f);
         Assert.True(Player.position.z > 0);

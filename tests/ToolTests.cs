@@ -13,10 +13,12 @@ public class ToolTests : GameTest
         game.Start("Credits");
         GameObject cube = game.Add("Cube", "Accel");
         GameObject dial = game.Add("Dial", "AccelSensor");
+        GameObject turn = game.Add("Turn", "TiltCSharp");
         game.Tilt(0.5f);
         game.Wait(1);
         Assert.Equal(5, cube.transform.position.z, 2);
         Assert.InRange(dial.transform.eulerAngles.y, 5, 11.25f);
+        Assert.InRange(turn.transform.eulerAngles.y, 10, 22.5f);
     }
 
     [Fact]
@@ -36,11 +38,12 @@ public class ToolTests : GameTest
         var control = game.Add("Bar", "ACCELControl").GetComponent<ACCELControl>();
         control.objectSpeed = 10;
         control.xRestriction = new Vector2(-3, 3);
+        control.transform.position = new Vector3(0, 2, 5);
         Host.Acceleration = new Vector3(0, -0.5f, -1);
         game.Wait(0.1f);
         Assert.InRange(control.transform.position.x, 0.1f, 2.9f);
         game.Wait(1);
-        Assert.Equal(3, control.transform.position.x);
+        Assert.Equal(new Vector3(3, 2, 5), control.transform.position);
     }
 
     [Fact]

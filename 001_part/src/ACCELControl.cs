@@ -50,6 +50,7 @@ public class ACCELControl : MonoBehaviour {
 		
 		transform.Translate (newDir * objectSpeed);
 		
+		restrictedPos = movingObject.position;
 		restrictedPos.x = Mathf.Clamp (movingObject.position.x, xRestriction.x, xRestriction.y);
 		movingObject.position = restrictedPos;
 	}

@@ -38,10 +38,11 @@ public class CoinCollect : MonoBehaviour
             print("C o i n d e s t r o y e d");
         }
 
-        // Collection triggers within 4 units of the player.
+        // Collection triggers within 4 units of the player and removes the coin.
         if (!(Vector3.Distance(Player.transform.position, transform.position) >= 4f))
         {
             isCoinCollect = false;
+            Destroy(transform.gameObject);
             coinIns = (GameObject)Instantiate(Coin, Player.transform.position, Player.transform.rotation);
             // The sound plays only when the stored preference is exactly "True".
             if (RuntimeServices.EqualityOperator(isMusic, "True"))

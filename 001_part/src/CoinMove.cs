@@ -13,7 +13,8 @@ public class CoinMove : MonoBehaviour
         // Moves at 20 units per second.
         transform.position = Vector3.MoveTowards(transform.position, target.transform.position, Time.deltaTime * 20f);
         Debug.Log(Vector3.Distance(target.transform.position, transform.position));
-        if (!(target.transform.position.y <= transform.position.y))
+        // Removed once it has risen to the target's height.
+        if (target.transform.position.y <= transform.position.y)
             Destroy(transform.gameObject);
     }
 

@@ -377,6 +377,7 @@ public class ExamplePrevNext : MonoBehaviour {
                 Debug.Log(loadObj);
                 hitRenderer.material.SetColor("_Color", startColor);
                 Time.timeScale = 1;
+                AdmobInit.isIntertitialActivate = false;
                 Application.LoadLevel("settings");
             }
         }
@@ -402,6 +403,7 @@ public class ExamplePrevNext : MonoBehaviour {
         // On Android the hardware back key arrives as Escape.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
+            AdmobInit.isIntertitialActivate = false;
             Application.LoadLevel("LevelSelection");
         }
     }

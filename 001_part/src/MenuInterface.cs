@@ -11,9 +11,8 @@ public class MenuInterface : MonoBehaviour
     {
         var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit = new RaycastHit();
-        // Casts every frame with no button check, so pointing at a Play-tagged object within 100
-        // units opens Level1.
-        if ((Physics.Raycast(ray, out hit, 100.0f) && hit.collider.gameObject.tag == "Play"))
+        // Casts on each press, so tapping a Play-tagged object within 100 units opens Level1.
+        if ((Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit, 100.0f) && hit.collider.gameObject.tag == "Play"))
         {
             Application.LoadLevel("Level1");
         }

@@ -107,11 +107,14 @@ public class PlayerController : MonoBehaviour
 
 	public void Awake() {
 		// playSound plays clips only while this value equals "True". An empty stored value is
-		// written back as "True" for later reads.
+		// taken as "True" and written back for later reads.
 		isMusic = PlayerPrefs.GetString("isMusic");
         Debug.Log("............ isMusic :" + isMusic);
         if (isMusic == null || string.Empty.Equals(isMusic))
+        {
+            isMusic = "True";
             PlayerPrefs.SetString("isMusic", "True");
+        }
 
 		moveDirection = transform.TransformDirection(Vector3.forward);
         csScript = (SwipeController)GetComponent("SwipeControl");
@@ -386,10 +389,12 @@ public class PlayerController : MonoBehaviour
             lastJumpButtonTime = Time.time;
         }
         
-        // GetKey fires on every step while F is held, keeping slideTimer at 0 and the slide going.
+        // GetKey fires on every step while F is held, keeping slideTimer at 0 and the slide going;
+        // the sound plays only as the slide starts.
         if(Input.GetKey(KeyCode.F) )   
         {
-            playSound(m_slideAudio);
+            if (!isSliding)
+                playSound(m_slideAudio);
 
             slideTimer = 0;
             isSliding = true;
@@ -541,7 +546,8 @@ public class PlayerController : MonoBehaviour
         }
 
         // Crash objects spawn at the player's x and z, with the player effect at y 4.5.
-        if (hit.collider.gameObject.tag == "Obstacle")
+        // Once the game is over, further obstacle contacts before the deferred destroy are ignored.
+        if (hit.collider.gameObject.tag == "Obstacle" && !GameM.isGameOver)
         {
             Vector3 temPos;
             temPos.x = this.gameObject.transform.position.x;

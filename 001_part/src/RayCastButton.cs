@@ -52,39 +52,47 @@ public class RayCastButton : MonoBehaviour {
                         soundObject.audio.PlayOneShot(btnTapSound);
                     Application.OpenURL("https://twitter.com/almeVel"); }
                 if (hit.collider.tag == "PlayGame")
+                {
+                    Time.timeScale = 1;
                     Application.LoadLevel("Level1");
+                }
                 if (hit.collider.tag == "Settings")
                 {
                     if (!soundSettings.isMusicOn)
                         soundObject.audio.PlayOneShot(btnTapSound);
+                    Time.timeScale = 1;
                     Application.LoadLevel("Settings");
                 }
                 if (hit.collider.tag == "Store")
                 {
                     if (!soundSettings.isMusicOn)
                         soundObject.audio.PlayOneShot(btnTapSound);
+                    Time.timeScale = 1;
                     Application.LoadLevel("menupage");
                 }
                 if (hit.collider.tag == "Credits")
                 {
                     if (!soundSettings.isMusicOn)
                         soundObject.audio.PlayOneShot(btnTapSound);
+                    Time.timeScale = 1;
                     Application.LoadLevel("Credits");
                 }
                 if (hit.collider.tag == "MainMenu")
                 {
+                    Time.timeScale = 1;
                     Application.LoadLevel("MainMenu");
                 }
                 if (hit.collider.tag == "Reset")
                 { string strLevelName = Application.loadedLevelName;
+                    Time.timeScale = 1;
                     Application.LoadLevel(strLevelName); }
 
                 if (hit.collider.tag == "BackToMainMenu")
                 {
                     if (!soundSettings.isMusicOn)
                         soundObject.audio.PlayOneShot(btnTapSound);
-                    // timeScale carries across scene loads, so it is reset before leaving a paused
-                    // game.
+                    // timeScale carries across scene loads, so each button that leaves the level
+                    // resets it, in case the game is paused.
                     Time.timeScale = 1;
                     isPause = false;
                     Application.LoadLevel("Menu");

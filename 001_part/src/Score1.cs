@@ -10,6 +10,7 @@ public class Score1 : MonoBehaviour {
     public int test;
     [NonSerialized]
     public static bool isScored;
+    private bool isRolling;
 
     public void Start() {
 	
@@ -19,15 +20,15 @@ public class Score1 : MonoBehaviour {
 	
 	public void Update () {
         bool isScore = true;
-        if(isScored == isScore)
+        if(isScored == isScore && !isRolling)
 		StartCoroutine("rollScore");
 	}
 	
 	public IEnumerator rollScore()
 	{
- 
+        isRolling = true;
         // Counts test up to counter, one step every 10 seconds, shown as four digits (7 as 0007),
-        // then clears isScored.
+        // then clears isScored. isRolling keeps Update from starting a second copy meanwhile.
         while (test <= counter)
         {
             print("Scored");
@@ -37,6 +38,7 @@ public class Score1 : MonoBehaviour {
 
            
         }
+            isRolling = false;
             isScored = false;
 	}
 

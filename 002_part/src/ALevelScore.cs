@@ -11,6 +11,7 @@ public class ALevelScore : MonoBehaviour
 	private int test = 0;
 	
 	public static bool isScored = false;
+	private bool isRolling = false;
 	
 	private TextMesh t;
 	public int Score;
@@ -27,12 +28,13 @@ public class ALevelScore : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// StartCoroutine runs every physics step while isScored stays true, so several rollScore
-	/// copies can overlap.
+	/// rollScore starts once while isScored stays true; isRolling keeps a second copy from
+	/// starting until it ends.
 	/// </summary>
 	void FixedUpdate () {
 		if(isScored){
-			StartCoroutine("rollScore");
+			if(!isRolling)
+				StartCoroutine("rollScore");
 		}
 		else{
 			StopCoroutine("rollScore");
@@ -40,6 +42,7 @@ public class ALevelScore : MonoBehaviour
 	}
 
 	IEnumerator rollScore () {
+		isRolling = true;
 		test = 1;
 		nCurrent += counter;
 		PlayerPrefs.SetInt("CurrentScore", nCurrent);
@@ -53,6 +56,7 @@ public class ALevelScore : MonoBehaviour
 			yield return new WaitForSeconds (0.5f);
 		}
 		test = 1;
+		isRolling = false;
 		isScored = false;
 	}
 }

@@ -352,7 +352,7 @@ public AudioClip m_explodeAudio;
     }
     void alocate_prefab()
     {
-        for (int i = 0; i < deactivated_holder.Count; i++)
+        for (int i = 0, count = deactivated_holder.Count; i < count; i++)
         {
             float lastPos = i * prefabwidth;
 
@@ -363,7 +363,7 @@ public AudioClip m_explodeAudio;
             activated_holder.Add(go);
             go.active = true;
 
-            Vector3 pos = new Vector3(0, 0, zPostion);
+            Vector3 pos = new Vector3(0, 0, lastPos);
             go.transform.position = pos;
 
             zPostion = lastPos;
@@ -371,13 +371,13 @@ public AudioClip m_explodeAudio;
         }
 
 
-        // Resets the position so the side path is laid from z 0, not from the end of the track.
+        // Resets the position; the side path, like the track, is laid from z 0.
         zPostion = 0;
 
 
         //Path
 
-        for (int i = 0; i < leftPath_deactivated_holder.Count; i++)
+        for (int i = 0, count = leftPath_deactivated_holder.Count; i < count; i++)
         {
             float lastPos = i * prefabwidth;
 
@@ -388,7 +388,7 @@ public AudioClip m_explodeAudio;
             leftPath_activated_holder.Add(go);
             go.active = true;
 
-            Vector3 pos = new Vector3(0, 0, zPostion);
+            Vector3 pos = new Vector3(0, 0, lastPos);
             go.transform.position = pos;
 
             zPostion = lastPos;
@@ -406,7 +406,7 @@ public AudioClip m_explodeAudio;
 
         zPostion = 0;
 
-        for (int i = 0; i < obstaclesObject_deactivated_holder.Count; i++)
+        for (int i = 0, count = obstaclesObject_deactivated_holder.Count; i < count; i++)
         {
             // The half-width offset keeps obstacles between platform seams. With width 6, that
             // gives 3, 9, 15 and so on.
@@ -419,8 +419,9 @@ public AudioClip m_explodeAudio;
 
             obstaclesObject_deactivated_holder.RemoveAt(poolIndex);
             obstaclesObject_activated_holder.Add(go);
+            go.SetActive(true);
 
-            Vector3 pos = new Vector3(0, 0, zPostion);
+            Vector3 pos = new Vector3(0, 0, lastPos);
             go.transform.position = pos;
 
             zPostion = lastPos;

@@ -6,7 +6,7 @@ public class TiltCSharp : MonoBehaviour
 	public float iPhoneTiltClamped;
 	public float iPhoneTiltSmoothed;
 	public float iPhoneTiltNormalised;
-	public float iPhoneTiltSmoothing = 0.0f;
+	public float iPhoneTiltSmoothing = 5.0f;
 	public float TiltLimit = 1.0f;
 	float TiltLowerLimit = -1.0f;
 
@@ -31,8 +31,8 @@ public class TiltCSharp : MonoBehaviour
 
 			iPhoneTiltClamped = Mathf.Clamp(iPhoneTILT, TiltLowerLimit, TiltLimit);
 
-			// Mathf.SmoothStep clamps its last argument to 0–1. With the default smoothing of 0
-			// the value never moves.
+			// Mathf.SmoothStep clamps its last argument to 0–1. A smoothing of 0 would never move
+			// the value.
 			float lerped = Mathf.SmoothStep(iPhoneTiltSmoothed, iPhoneTiltClamped, iPhoneTiltSmoothing * Time.deltaTime);
 
 			iPhoneTiltSmoothed = lerped;
