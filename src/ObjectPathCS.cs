@@ -45,9 +45,9 @@ public class ObjectPathCS : MonoBehaviour
     public float minSpeed;
     public float speed;
 
-    int ball;
-    int sideAsset;
-    int obstacleCount;
+    int platformIndex;
+    int sideAssetIndex;
+    int obstacleIndex;
 
     public int obstacleActiveCount;
 
@@ -84,8 +84,8 @@ public AudioClip m_explodeAudio;
                 new_prefab = Instantiate(prefabPlatform[i], new Vector3(0, 0, (i * prefabwidth)), Quaternion.identity) as GameObject;
 
                 new_prefab.name = "Platform" + i;
-                new_prefab.gameObject.SetActive(false);
-                deactivated_holder.Add(new_prefab.transform.gameObject);
+                new_prefab.SetActive(false);
+                deactivated_holder.Add(new_prefab);
                 new_prefab.transform.parent = pathWay.transform;
             }
             else
@@ -102,8 +102,8 @@ public AudioClip m_explodeAudio;
             {
                 new_prefab = Instantiate(prefabPlatformLeftPath[i], new Vector3(0, 0, (i * prefabwidth)), Quaternion.identity) as GameObject;
                 new_prefab.name = "leftPath" + i;
-                new_prefab.gameObject.SetActive(false);
-                leftPath_deactivated_holder.Add(new_prefab.transform.gameObject);
+                new_prefab.SetActive(false);
+                leftPath_deactivated_holder.Add(new_prefab);
                 new_prefab.transform.parent = pathWay.transform;
             }
             else
@@ -120,8 +120,8 @@ public AudioClip m_explodeAudio;
             {
                 new_prefab = Instantiate(easyObject[i], new Vector3(0, 0, (i * prefabwidth) + (prefabwidth/2)), Quaternion.identity) as GameObject;
                 new_prefab.name = "Obstacles" + i;
-                new_prefab.gameObject.SetActive(false);
-                obstaclesObject_deactivated_holder.Add(new_prefab.transform.gameObject);
+                new_prefab.SetActive(false);
+                obstaclesObject_deactivated_holder.Add(new_prefab);
                 new_prefab.transform.parent = pathWay.transform;
             }
             else
@@ -143,8 +143,8 @@ public AudioClip m_explodeAudio;
             {
                 new_prefab = Instantiate(obstaclesObject[i], new Vector3(0, 0, (i * prefabwidth)), Quaternion.identity) as GameObject;
                 new_prefab.name = name;
-                new_prefab.gameObject.SetActive(false);
-                obstaclesObjectHard_deactivated_holder.Add(new_prefab.transform.gameObject);
+                new_prefab.SetActive(false);
+                obstaclesObjectHard_deactivated_holder.Add(new_prefab);
                 new_prefab.transform.parent = pathWay.transform;
             }
             else
@@ -153,13 +153,13 @@ public AudioClip m_explodeAudio;
             }
         }
 
-        alocate_prefab();
+        allocate_prefab();
 
         // Coin rows start at zPostion. Later relocations overwrite it with the newest track
         // piece's z, so rows spawn at the front of the track.
         InvokeRepeating("CoinStraight", 0.5f, 2f);
 
-        alocate_obstacles();
+        allocate_obstacles();
 
         
     }
@@ -193,8 +193,6 @@ public AudioClip m_explodeAudio;
             return;
         }
 
-        GameObject ballItem = GameObject.FindGameObjectWithTag("Coin");
-
         if (pathWay == null)
         {
             return;
@@ -204,7 +202,7 @@ public AudioClip m_explodeAudio;
             return;
         }
 
-		findClosestBall(Player);
+		recyclePassedPieces(Player);
 
         
 
@@ -214,67 +212,66 @@ public AudioClip m_explodeAudio;
     /// Checks one item per pool on each physics step, using a cursor that wraps round. An item is
     /// recycled once the player is more than one prefabwidth past it.
     /// </summary>
-    GameObject findClosestBall(GameObject player)
+    GameObject recyclePassedPieces(GameObject player)
     {
-        GameObject ballItem = GameObject.FindGameObjectWithTag("Coin");
-        GameObject obstacles = GameObject.FindGameObjectWithTag("Obstacle");
-        if (ballItem == null)
+        GameObject coin = GameObject.FindGameObjectWithTag("Coin");
+        if (coin == null)
         {
             // Runs on every step that finds no coin. CoinStraight cancels all its pending calls
             // when it runs, so only one row results.
             InvokeRepeating("CoinStraight", 0.1f, 1.0f);
         }
 
-        ball = ball + 1;
-        if (ball >= activated_holder.Count)
+        platformIndex = platformIndex + 1;
+        if (platformIndex >= activated_holder.Count)
         {
-            ball = 0;
+            platformIndex = 0;
         }
 
-        GameObject go = activated_holder[ball];
+        GameObject go = activated_holder[platformIndex];
 
         if (player.transform.position.z > go.transform.position.z + prefabwidth)
         {
-            go.gameObject.SetActive(false);
+            go.SetActive(false);
             deactivated_holder.Add(go);
 
             // The piece goes back into the pool before a replacement is drawn, so the pool is
             // never empty there. The random pick may return this same piece.
-            activated_holder.RemoveAt(ball);
+            activated_holder.RemoveAt(platformIndex);
             relocate_prefab();
         }
 
-        sideAsset = sideAsset + 1;
-        if (sideAsset >= leftPath_activated_holder.Count)
+        sideAssetIndex = sideAssetIndex + 1;
+        if (sideAssetIndex >= leftPath_activated_holder.Count)
         {
-            sideAsset = 0;
+            sideAssetIndex = 0;
         }
 
-        GameObject sideAssetGo = leftPath_activated_holder[sideAsset];
+        GameObject sideAssetGo = leftPath_activated_holder[sideAssetIndex];
 
         if (player.transform.position.z > sideAssetGo.transform.position.z + prefabwidth)
         {
-            sideAssetGo.gameObject.SetActive(false);
+            sideAssetGo.SetActive(false);
             leftPath_deactivated_holder.Add(sideAssetGo);
 
-            leftPath_activated_holder.RemoveAt(sideAsset);
+            leftPath_activated_holder.RemoveAt(sideAssetIndex);
             relocate_sideAssetprefab();
         }
 
-        obstacleCount = obstacleCount + 1;
-        if (obstacleCount >= obstaclesObject_activated_holder.Count)
+        obstacleIndex = obstacleIndex + 1;
+        if (obstacleIndex >= obstaclesObject_activated_holder.Count)
         {
-            obstacleCount = 0;
+            obstacleIndex = 0;
         }
 
-        GameObject obstaclesGo = obstaclesObject_activated_holder[obstacleCount];
+        GameObject obstaclesGo = obstaclesObject_activated_holder[obstacleIndex];
 
         if (player.transform.position.z > obstaclesGo.transform.position.z + prefabwidth)
         {
-            obstaclesGo.gameObject.SetActive(false);
+            obstaclesGo.SetActive(false);
             obstaclesObject_deactivated_holder.Add(obstaclesGo);
 
-            obstaclesObject_activated_holder.RemoveAt(obstacleCount);
+            obstaclesObject_activated_holder.RemoveAt(obstacleIndex);
 
             relocate_obstaclesAssetprefab();
         }
@@ -297,7 +294,7 @@ public AudioClip m_explodeAudio;
         zPostion = backgo.transform.position.z + prefabwidth;
 
         activated_holder.Add(go);
-        go.gameObject.SetActive(true);
+        go.SetActive(true);
         Vector3 pos = new Vector3(0, 0, zPostion);
         go.transform.position = pos;
 
@@ -315,7 +312,7 @@ public AudioClip m_explodeAudio;
         zPostion = backgo.transform.position.z + prefabwidth;
 
         leftPath_activated_holder.Add(go);
-        go.gameObject.SetActive(true);
+        go.SetActive(true);
         Vector3 pos = new Vector3(0, 0, zPostion);
         go.transform.position = pos;
 
@@ -337,7 +334,7 @@ public AudioClip m_explodeAudio;
         zPostionObstacles = backgo.transform.position.z + prefabwidth;
 
         obstaclesObject_activated_holder.Add(go);
-        go.gameObject.SetActive(true);
+        go.SetActive(true);
         Vector3 pos = new Vector3(0, 0, zPostionObstacles);
         go.transform.position = pos;
 
@@ -345,12 +342,12 @@ public AudioClip m_explodeAudio;
             if (UnityEngine.Random.Range(0, 2) > 0)
             {
                 // The upper bound is exclusive for int, so the yaw is -90 to 89 degrees.
-                int posit = UnityEngine.Random.Range(-90,90);
-                go.transform.rotation = Quaternion.Euler(0, posit, 0);
+                int yaw = UnityEngine.Random.Range(-90,90);
+                go.transform.rotation = Quaternion.Euler(0, yaw, 0);
             }
         }
     }
-    void alocate_prefab()
+    void allocate_prefab()
     {
         for (int i = 0, count = deactivated_holder.Count; i < count; i++)
         {
@@ -401,7 +398,7 @@ public AudioClip m_explodeAudio;
 
 
 
-    void alocate_obstacles()
+    void allocate_obstacles()
     {
 
         zPostion = 0;
@@ -436,8 +433,6 @@ public AudioClip m_explodeAudio;
         collectPos.y = 4.92f;
         // The coin row is centred anywhere from -7 to 7 across the track.
         collectPos.x = Random.Range(-7f, 7f);
-
-        GameObject magnet = GameObject.FindWithTag("Magnet");
 
         // Values 16 to 19 skip the row, so about one call in five places no coins.
         if (Random.Range(0,20) > 15)
