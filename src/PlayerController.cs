@@ -117,7 +117,7 @@ public class PlayerController : MonoBehaviour
         }
 
 		moveDirection = transform.TransformDirection(Vector3.forward);
-        csScript = (SwipeController)GetComponent("SwipeControl");
+        csScript = (SwipeController)GetComponent("SwipeController");
         // An active object tagged MainCamera carrying a GameManager must exist, or Awake throws
         // here.
         GameM = (GameManager)(GameObject.FindGameObjectWithTag("MainCamera").GetComponent("GameManager"));
@@ -367,7 +367,7 @@ public class PlayerController : MonoBehaviour
 
         if (SwipeController.swipeDirection == Swipe.Up )
         {
-            jumpPose = RandomNumberZeroToSix(jumpPose);
+            jumpPose = RandomJumpPose(jumpPose);
 
             lastJumpButtonTime = Time.time;
         }
@@ -384,7 +384,7 @@ public class PlayerController : MonoBehaviour
 
         if (Input.GetButtonDown("Jump") )   //SPACE
         {
-            jumpPose = RandomNumberZeroToSix(jumpPose);
+            jumpPose = RandomJumpPose(jumpPose);
 
             lastJumpButtonTime = Time.time;
         }
@@ -555,8 +555,7 @@ public class PlayerController : MonoBehaviour
             temPos.z = this.gameObject.transform.position.z;
             Instantiate(PLayerOnCollision, temPos, this.gameObject.transform.rotation);
 
-            GameObject MountObject = (GameObject)Instantiate(SkateOnCollision, this.gameObject.transform.position,
-                this.gameObject.transform.rotation);
+            Instantiate(SkateOnCollision, this.gameObject.transform.position, this.gameObject.transform.rotation);
             // Destroy is deferred to the end of the frame, so the game-over lines below still run.
             Destroy(this.gameObject);
             Debug.Log("Hit Obstacles ...... : " + hit.collider.gameObject.tag);
@@ -642,7 +641,7 @@ public class PlayerController : MonoBehaviour
     /// <summary>
     /// Returns 2 for draws 7 to 9 of 0 to 9 (30%), otherwise 1. The argument is overwritten.
     /// </summary>
-    public int RandomNumberZeroToSix(int nParam)
+    public int RandomJumpPose(int nParam)
     {
         int n = UnityEngine.Random.Range(0, 10);
         if (n >= 7) nParam = 2; else nParam = 1;
