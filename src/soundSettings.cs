@@ -44,7 +44,7 @@ public class soundSettings : MonoBehaviour {
 			PlayerPrefs.SetString("isMusic","True");
 			
 		}
-		Debug.Log(RuntimeServices.Coerce( RuntimeServices.op_Addition("BGMusic........",  bgMusic) , typeof( System.String)));
+		Debug.Log("BGMusic........" + bgMusic);
 		// Only the exact string "False" means off; any other stored value shows the on state.
 		if(( RuntimeServices.EqualityOperator(bgMusic , "False") )){
 			

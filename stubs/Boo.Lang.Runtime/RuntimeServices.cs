@@ -1,4 +1,4 @@
-// Stand-in for Boo's Boo.Lang.Runtime.RuntimeServices: the equality, coercion and addition that converted scripts call.
+// Stand-in for Boo's Boo.Lang.Runtime.RuntimeServices: the equality that converted scripts call.
 using System;
 
 namespace Boo.Lang.Runtime
@@ -19,18 +19,6 @@ namespace Boo.Lang.Runtime
             if (IsNumber(lhs) && IsNumber(rhs))
                 return Convert.ToDouble(lhs) == Convert.ToDouble(rhs);
             return lhs.Equals(rhs);
-        }
-
-        public static object Coerce(object value, Type toType)
-        {
-            if (value == null || toType.IsInstanceOfType(value))
-                return value;
-            return Convert.ChangeType(value, toType);
-        }
-
-        public static string op_Addition(string lhs, object rhs)
-        {
-            return lhs + rhs;
         }
 
         static bool IsNumber(object value)
