@@ -8,7 +8,7 @@ using System.Collections;
 public class ALevelScore : MonoBehaviour
 {
 	public int counter = 0;
-	private int test = 0;
+	private int rollStep = 0;
 	
 	public static bool isScored = false;
 	private bool isRolling = false;
@@ -22,7 +22,7 @@ public class ALevelScore : MonoBehaviour
 		t = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		t.text = "0";
 		Score = int.Parse(t.text);
-		t.text = Mathf.Round(test).ToString();
+		t.text = Mathf.Round(rollStep).ToString();
 		t.renderer.material.color = Color.black;
 		PlayerPrefs.SetInt("CurrentScore", 0);
 	}
@@ -43,19 +43,19 @@ public class ALevelScore : MonoBehaviour
 
 	IEnumerator rollScore () {
 		isRolling = true;
-		test = 1;
+		rollStep = 1;
 		nCurrent += counter;
 		PlayerPrefs.SetInt("CurrentScore", nCurrent);
-		// test starts at 1, so a counter of N adds N-1 points; zero or one adds none.
-		while (test < counter) {
+		// rollStep starts at 1, so a counter of N adds N-1 points; zero or one adds none.
+		while (rollStep < counter) {
 			print ("Scored");
 			Score = Score + 1;
 			PlayerPrefs.SetInt("CurrentScore", Score);
 			t.text = Score.ToString ();
-			test++;
+			rollStep++;
 			yield return new WaitForSeconds (0.5f);
 		}
-		test = 1;
+		rollStep = 1;
 		isRolling = false;
 		isScored = false;
 	}
