@@ -29,16 +29,14 @@ public class ACCELControl : MonoBehaviour {
     }
 	
 	public virtual void Update () {
-        Vector3 acceleration;
-        acceleration = iPhoneInput.acceleration;
+        Vector3 acceleration = iPhoneInput.acceleration;
         // A zero z is nudged off zero so the division below never divides by zero.
         if (acceleration.z == 0) acceleration.z = 0.0001f;
 		
 		float newUpDown = Mathf.Atan (acceleration.y / acceleration.z);
 		// Negating for positive z makes the angle -atan(y/|z|), so its sign follows y alone.
 		if (acceleration.z > 0) newUpDown *= -1;
-        float xMove;
-		xMove = newUpDown;
+        float xMove = newUpDown;
 		
 		if (yInvert) xMove *= -1;
 		

@@ -35,10 +35,9 @@ public class AccelSensor : MonoBehaviour
         outputLerp = Mathf.Lerp(outputLerp, output, lerpSpeed * Time.deltaTime);
         // Full output 0.9 maps to maxTargetAngle, 90 degrees.
         float targetAngle = outputLerp / maxTiltDeviceAngle * maxTargetAngle;
-        float z = targetAngle;
         Vector3 angles = transform.eulerAngles;
         // The angle is applied to the Y (yaw) axis.
-        angles.y = z;
+        angles.y = targetAngle;
         transform.eulerAngles = angles;
     }
 

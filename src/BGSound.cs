@@ -19,12 +19,12 @@ public class BGSound : UnityEngine.MonoBehaviour
         // playing.
         if ((!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(instance, null) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(instance, this)))
         {
-            UnityEngine.Object.Destroy(((UnityEngine.Component)(this)).gameObject);
+            UnityEngine.Object.Destroy(gameObject);
         }
         else
         {
-            instance = ((UnityEngine.Component)(this)).gameObject;
-            UnityEngine.Object.DontDestroyOnLoad(((UnityEngine.Component)(this)).gameObject);
+            instance = gameObject;
+            UnityEngine.Object.DontDestroyOnLoad(gameObject);
             // -1 keeps the screen from dimming while the game runs.
             UnityEngine.Screen.sleepTimeout = -1;
         }

@@ -32,8 +32,7 @@ public class Distance : MonoBehaviour
 
         t.renderer.material.color = Color.black;
         // The cast truncates, so 12.7 is saved as 12 while 13 is displayed.
-        int dist = (int)distanceTravelled;
-        PlayerPrefs.SetInt("Distance", dist);
+        PlayerPrefs.SetInt("Distance", (int)distanceTravelled);
     }       
 
 

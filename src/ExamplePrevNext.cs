@@ -414,20 +414,18 @@ public class ExamplePrevNext : MonoBehaviour {
     /// </summary>
     public virtual void MovePlayerNext(System.Int32 nPlayer)
     {
-        GameObject CurrentObject = null;
         for (var i = 0; i < CurrentPlayer.Count; i++)
         {
-            CurrentObject = CurrentPlayer[i];
+            GameObject CurrentObject = CurrentPlayer[i];
             iTween.MoveBy(CurrentObject, iTween.Hash("x", -5, "y", 0, "z", 0, "time", 0.5f, "delay", 0));
         }
     }
 
     public virtual void MovePlayerPrev(System.Int32 nPlayer)
     {
-        GameObject CurrentObject = null;
         for (var i = 0; i < CurrentPlayer.Count; i++)
         {
-            CurrentObject = CurrentPlayer[i];
+            GameObject CurrentObject = CurrentPlayer[i];
             iTween.MoveBy(CurrentObject, iTween.Hash("x", 5, "y", 0, "z", 0, "time", 0.5f, "delay", 0));
         }
     }

@@ -49,11 +49,11 @@ public class GameManager : MonoBehaviour
             GameObject PlayerChildren = CurrentPlayer[i];
             if (i == PlayerInt)
             {
-                PlayerChildren.gameObject.SetActive(true);
+                PlayerChildren.SetActive(true);
             }
             else
             {
-                PlayerChildren.gameObject.SetActive(false);
+                PlayerChildren.SetActive(false);
             }
         }
     }

@@ -225,7 +225,6 @@ public class LevelSelectionUI : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool isLevelSelected = true;
 		// A hit needs a collider within 100 units along the camera ray under the pointer.
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hit = new RaycastHit();
@@ -733,7 +732,7 @@ public class LevelSelectionUI : MonoBehaviour
 			{
 				// levelSelected starts false and only a tap on Level1 to Level6 sets it, so the
 				// menu only loads after a pick.
-				if (levelSelected == isLevelSelected)
+				if (levelSelected)
 				{
 					NotSelected.SetActive(false);
 					hitRenderer.material.SetColor("_Color", startColor);
@@ -837,11 +836,9 @@ public class LevelSelectionUI : MonoBehaviour
 	/// </summary>
 	public virtual void MovePlayerPrev(int nPlayer)
 	{
-		GameObject obj = null;
-
 		for (int i = 0; i < CurrentLevel.Count; i++)
 		{
-			obj = CurrentLevel[i];
+			GameObject obj = CurrentLevel[i];
 			movePos = movePos * 1;
 			iTween.MoveBy(obj, iTween.Hash("x", 6, "y", 0, "z", 0, "time", 0.5f, "delay", 0));
 		}

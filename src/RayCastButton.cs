@@ -20,8 +20,6 @@ public class RayCastButton : MonoBehaviour {
 
     public void Update() {
 
-        bool isClick = true;
-
         // The Android back key quits.
         if (Application.platform == RuntimePlatform.Android)
             if (Input.GetKey(KeyCode.Escape))
@@ -33,8 +31,6 @@ public class RayCastButton : MonoBehaviour {
 
             // An object named IntroSound must exist wherever a tapped button plays the tap sound.
             GameObject soundObject = GameObject.Find("IntroSound");
-
-            string isMusic = PlayerPrefs.GetString("music");
 
             if (Physics.Raycast(myRay, out hit)) {
 
@@ -83,9 +79,9 @@ public class RayCastButton : MonoBehaviour {
                     Application.LoadLevel("MainMenu");
                 }
                 if (hit.collider.tag == "Reset")
-                { string strLevelName = Application.loadedLevelName;
+                {
                     Time.timeScale = 1;
-                    Application.LoadLevel(strLevelName); }
+                    Application.LoadLevel(Application.loadedLevelName); }
 
                 if (hit.collider.tag == "BackToMainMenu")
                 {
@@ -113,43 +109,29 @@ public class RayCastButton : MonoBehaviour {
                     {
                     
                         soundObject.audio.PlayOneShot(btnTapSound);
-                        float xPos = 31.5f;
-                        tickObject.gameObject.transform.position = new Vector3(xPos, tickObject.gameObject.transform.position.y,
-                            tickObject.gameObject.transform.position.z);
-                        float yPos = 18.5f;
-                        tickObject.gameObject.transform.position = new Vector3(tickObject.gameObject.transform.position.x, yPos,
-                            tickObject.gameObject.transform.position.z);
+                        tickObject.transform.position = new Vector3(31.5f, 18.5f, tickObject.transform.position.z);
                     }
                     if (hit.collider.name == "Sound_Off")
                     {
-                        float xPos = 31.5f;
-                        tickObject.gameObject.transform.position = new Vector3(xPos, tickObject.gameObject.transform.position.y,
-                            tickObject.gameObject.transform.position.z);
-
-                        float yPos = -20.5f;
-                    tickObject.gameObject.transform.position = new Vector3(tickObject.gameObject.transform.position.x, yPos,
-                        tickObject.gameObject.transform.position.z);
+                        tickObject.transform.position = new Vector3(31.5f, -20.5f, tickObject.transform.position.z);
     
                     }
 
                     // The pause screen shows at x 0.4 and hides at x 6.4. An object named
                     // PauseScreen must exist for the pause buttons.
-                    GameObject pauseScreenObject = null;
-                    pauseScreenObject = GameObject.Find("PauseScreen");
+                    GameObject pauseScreenObject = GameObject.Find("PauseScreen");
 
                     if (hit.collider.name == "PauseButton")
                     {
                         if (!soundSettings.isMusicOn)
                             soundObject.audio.PlayOneShot(btnTapSound);
 
-                        // isClick is always true, so this branch tests isPause.
-                        if (isPause == isClick)
+                        if (isPause)
                         {
                             hit.collider.renderer.enabled = true;
                             Time.timeScale = 1;
                             isPause = false;
-                            float xPos = 6.4f;
-                            pauseScreenObject.transform.position = new Vector3(xPos, pauseScreenObject.transform.position.y, 
+                            pauseScreenObject.transform.position = new Vector3(6.4f, pauseScreenObject.transform.position.y, 
                                 pauseScreenObject.transform.position.z);
                         }
                         else
@@ -157,8 +139,7 @@ public class RayCastButton : MonoBehaviour {
                             hit.collider.renderer.enabled = false;
 
 
-                            float xPos = 0.4f;
-                            pauseScreenObject.transform.position = new Vector3(xPos, pauseScreenObject.transform.position.y,
+                            pauseScreenObject.transform.position = new Vector3(0.4f, pauseScreenObject.transform.position.y,
                                 pauseScreenObject.transform.position.z);
                             // Update keeps running at timeScale 0, so taps still arrive while
                             // paused. PlayerController.FixedUpdate returns early.
@@ -176,8 +157,7 @@ public class RayCastButton : MonoBehaviour {
                         GameObject.Find("PauseButton").renderer.enabled = true;
                     Time.timeScale = 1;
                     isPause = false;
-                    float xPos = 6.4f;
-                    pauseScreenObject.transform.position = new Vector3(xPos, pauseScreenObject.transform.position.y,
+                    pauseScreenObject.transform.position = new Vector3(6.4f, pauseScreenObject.transform.position.y,
                         pauseScreenObject.transform.position.z);
                     }
             }

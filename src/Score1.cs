@@ -19,8 +19,7 @@ public class Score1 : MonoBehaviour {
 	}
 	
 	public void Update () {
-        bool isScore = true;
-        if(isScored == isScore && !isRolling)
+        if(isScored && !isRolling)
 		StartCoroutine("rollScore");
 	}
 	

@@ -21,7 +21,7 @@ public class SoundManager : MonoBehaviour {
     /// </summary>
     public virtual void PlaySong(int id)
     {
-         audio.clip = SoundTracks[id] as AudioClip;
+        audio.clip = SoundTracks[id];
         audio.Play();
         audio.loop = true;
         audio.volume = 1;

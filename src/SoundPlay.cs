@@ -10,7 +10,7 @@ public class SoundPlay : MonoBehaviour {
     /// </summary>
     public void Start() {
 
-        GameObject soundPlay = GameObject.Find("BGSound");
+        GameObject bgSound = GameObject.Find("BGSound");
         string musicIn = PlayerPrefs.GetString("isMusic");
         if (musicIn == string.Empty)
         {
@@ -18,9 +18,9 @@ public class SoundPlay : MonoBehaviour {
             musicIn = "True";
         }
         if (musicIn == "True")
-            soundPlay.audio.Play();
+            bgSound.audio.Play();
         else
-            soundPlay.audio.Stop();
+            bgSound.audio.Stop();
 
         Application.LoadLevel("MenuPage");
 	}

@@ -33,9 +33,7 @@ public class TiltCSharp : MonoBehaviour
 
 			// Mathf.SmoothStep clamps its last argument to 0–1. A smoothing of 0 would never move
 			// the value.
-			float lerped = Mathf.SmoothStep(iPhoneTiltSmoothed, iPhoneTiltClamped, iPhoneTiltSmoothing * Time.deltaTime);
-
-			iPhoneTiltSmoothed = lerped;
+			iPhoneTiltSmoothed = Mathf.SmoothStep(iPhoneTiltSmoothed, iPhoneTiltClamped, iPhoneTiltSmoothing * Time.deltaTime);
 
 			// Gives -1 to 1. TiltLimit must not be zero.
 			iPhoneTiltNormalised = iPhoneTiltSmoothed * (1.0f / TiltLimit);

@@ -28,35 +28,17 @@ public class cameraFollowSanta : MonoBehaviour {
 		if(!target)
 			return;
 			
-		// Get the current Y rotation of the target we're following.
-		float wantedRotationAngle = target.transform.eulerAngles.y;
-		
-		// Get the height we want the camera to be, which is based on the target's height.
-		float wantedHeight = target.transform.position.y + height;
-		
-		// Get the current rotation of the camera.
-		float currentRotationAngle = transform.eulerAngles.y;
-		
-		// Get the current height of the camera.
-		float currentHeight = transform.position.y;
-		
 		// Lets set the current z position to be back the correct distance from the target.
 		float currentDistance = target.transform.position.z - distance;
-		float yParam;
 
         transform.position = new Vector3(transform.position.x, transform.position.y, currentDistance);
 
 		
-		// And then use that same height for the current camera height.
-        yParam = height;
       // height is used as an absolute y, not added to the target's: height 8 keeps the camera at y
       // 8.
-      transform.position = new Vector3(transform.position.x,yParam, transform.position.z);
+      transform.position = new Vector3(transform.position.x, height, transform.position.z);
 
-		float xPos = target.transform.position.x;
-
-
-        transform.position = new Vector3(xPos, transform.position.y, transform.position.z);
+        transform.position = new Vector3(target.transform.position.x, transform.position.y, transform.position.z);
 	}
 
     public void Main()

@@ -3,8 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 5 and 11: the opening, the menu, level and character selection, sound settings and
-/// the soundtracks.
+/// The opening, the menu, level and character selection, sound settings and the soundtracks.
 /// </summary>
 public class MenuTests : GameTest
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 6 to 10: the run, the track, coins and score, the in-game buttons and the countdown.
+/// The run, the track, coins and score, the in-game buttons and the countdown.
 /// </summary>
 public class RunTests : GameTest
 {

@@ -2,8 +2,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 12 to 14: the tilt components, the coin pool and the iTween info panel, each added to an
-/// empty scene as the editor would.
+/// The tilt components, the coin pool and the iTween info panel, each added to an empty scene
+/// as the editor would.
 /// </summary>
 public class ToolTests : GameTest
 {
